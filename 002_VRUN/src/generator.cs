@@ -440,8 +440,8 @@ namespace VRUN
         public void Move()
         {
             var prevRoom = (RoomContainer)grid.getRoom(xPos, yPos);
-            // Next(1, 5) returns 1 to 4, which is cast straight to MouseDirection.
-            MouseDirection selectedMoveDir = (MouseDirection)rnd.Next(1, 5);
+            // Next(0, 4) returns 0 to 3, LEFT to DOWN, which is cast straight to MouseDirection.
+            MouseDirection selectedMoveDir = (MouseDirection)rnd.Next(0, 4);
             switch (selectedMoveDir)
             {
                 case MouseDirection.LEFT:
