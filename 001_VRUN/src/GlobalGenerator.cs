@@ -215,25 +215,25 @@ namespace VRUN
             {
                 // A side with no link accepts any signature and is walled later. A linked
                 // neighbour that has a prototype needs its opposite signature to equal this
-                // template's; a linked neighbour without one only admits templates whose side is
-                // "0:0".
+                // template's; a linked neighbour without one refuses templates whose side is
+                // "0:0" (no door).
                 if (container.AttachedRoomLeft != null)
-                    if ((left != null || (template.SignatureLeft != "0:0")) && (left == null || left.SignatureRight != template.SignatureLeft))
+                    if ((left != null || (template.SignatureLeft == "0:0")) && (left == null || left.SignatureRight != template.SignatureLeft))
                     {
                         continue;
                     }
                 if (container.AttachedRoomRight != null)
-                    if ((right != null || (template.SignatureRight != "0:0")) && (right == null || right.SignatureLeft != template.SignatureRight))
+                    if ((right != null || (template.SignatureRight == "0:0")) && (right == null || right.SignatureLeft != template.SignatureRight))
                     {
                         continue;
                     }
                 if (container.AttachedRoomTop != null)
-                    if ((top != null || (template.SignatureTop != "0:0")) && (top == null || top.SignatureBottom != template.SignatureTop))
+                    if ((top != null || (template.SignatureTop == "0:0")) && (top == null || top.SignatureBottom != template.SignatureTop))
                     {
                         continue;
                     }
                 if (container.AttachedRoomBottom != null)
-                    if ((bottom != null || (template.SignatureBottom != "0:0")) && (bottom == null || bottom.SignatureTop != template.SignatureBottom))
+                    if ((bottom != null || (template.SignatureBottom == "0:0")) && (bottom == null || bottom.SignatureTop != template.SignatureBottom))
                     {
                         continue;
                     }
