@@ -87,6 +87,10 @@ namespace VRUN
                     {
                         pb.MouseDown += (ov, ev) =>
                         {
+                            // The pressed box would capture the mouse, and no other box would
+                            // see the pointer enter while dragging.
+                            (ov as PictureBox).Capture = false;
+
                             if (ev.Button == MouseButtons.Left)
                             {
                                 LeftMouseDown = true;
