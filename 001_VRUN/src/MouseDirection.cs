@@ -1,7 +1,3 @@
-using CefSharp.DevTools.Debugger;
-using CefSharp.DevTools.Network;
-using CefSharp.WinForms.Internals;
-using NHttp;
 using System.Windows.Forms;
 
 namespace VRUN
