@@ -5,8 +5,11 @@ using Xunit;
 
 namespace VRUN.Tests
 {
-    public class GeneratorTests
+    public class GeneratorTests : IDisposable
     {
+        // A generation starts with no grids, as after the program's own ClearTempData.
+        public void Dispose() => GlobalGenerator.ClearTempData();
+
         /// <summary>Loads templates with the given left signatures, written as the designer saves them.</summary>
         static void LoadTemplates(params string[] leftSignatures)
         {

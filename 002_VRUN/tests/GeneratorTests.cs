@@ -9,8 +9,11 @@ using Xunit;
 
 namespace VRUN.Tests
 {
-    public class GeneratorTests
+    public class GeneratorTests : IDisposable
     {
+        // A generation starts with no grids, as after the program's own ClearTempData.
+        public void Dispose() => GlobalGenerator.ClearTempData();
+
         static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "vrun-lib-" + Guid.NewGuid().ToString("N"));
@@ -79,7 +82,6 @@ namespace VRUN.Tests
         public void SuitableTemplate_RefusesNoDoorTowardUnplacedNeighbour_DemandsPlacedNeighboursSignature()
         {
             GlobalGenerator.reloadAllTemplates(Folder(Template(left: "0:0"), Template(left: "5:4"), Template(left: "10:3")));
-            GlobalGenerator.ClearTempData();
             var grid = new MapGrid();
             var neighbour = new RoomContainer();
             grid.AddNewRoom(neighbour, 0, 0);
@@ -109,7 +111,6 @@ namespace VRUN.Tests
             finally { Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true }); }
 
             Assert.Contains("broken.xml could not be loaded", output.ToString());
-            GlobalGenerator.ClearTempData();
             var grid = new MapGrid();
             var room = new RoomContainer();
             grid.AddNewRoom(room, 0, 0);
@@ -127,7 +128,6 @@ namespace VRUN.Tests
         [Fact]
         public void TieMapsTogether_LinksFirstFreePairInOrder_MarksBoss_ThrowsWhenNoneFree()
         {
-            GlobalGenerator.ClearTempData();
             var first = new MapGrid();
             var a = new RoomContainer();
             first.AddNewRoom(a, 0, 0);
@@ -148,7 +148,6 @@ namespace VRUN.Tests
         [Fact]
         public void SetBoss_TurnsStartIntoGridsBoss_FinalBossOnGridFive_RemovePlayerClearsStart()
         {
-            GlobalGenerator.ClearTempData();
             var bosses = new List<byte>();
             var names = new List<string>();
             for (int g = 0; g < 7; g++)
@@ -169,7 +168,6 @@ namespace VRUN.Tests
         [Fact]
         public void LevelTransitionsAndFinalBossEdges_OnlyFaceOtherGridOrFinalBoss()
         {
-            GlobalGenerator.ClearTempData();
             var grid0 = new MapGrid();
             var grid1 = new MapGrid();
             var a = Placed(grid0, 0);
@@ -192,7 +190,6 @@ namespace VRUN.Tests
         [Fact]
         public void ShopsLocksAndValidation()
         {
-            GlobalGenerator.ClearTempData();
             var grid = new MapGrid();
             var a = Placed(grid, 0, Template(right: "5:4"));
             var b = Placed(grid, 1, Template(left: "5:4", right: "1:3"));
