@@ -28,10 +28,12 @@ namespace VRUN
         public static Image SetOpacity(this Image image, float opacity)
         {
             var result = new Bitmap(image.Width, image.Height);
-            var attributes = new ImageAttributes();
-            attributes.SetColorMatrix(new ColorMatrix { Matrix33 = opacity });
+            using (var attributes = new ImageAttributes())
             using (var g = Graphics.FromImage(result))
+            {
+                attributes.SetColorMatrix(new ColorMatrix { Matrix33 = opacity });
                 g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+            }
             return result;
         }
     }
