@@ -40,6 +40,8 @@ namespace VRUN
         /// </summary>
         public static string GenerateMap(string filename, bool writeOnDisk = true)
         {
+            // Grids left by a generation that threw are dropped, so this one starts at gridId 0.
+            GlobalGenerator.ClearTempData();
             RandomizeLevelDico();
             // Seven grids. Passing -1 makes each grid's room count gridId * 6 + 12: 12 new rooms
             // for grid 0, 48 for grid 6.
@@ -143,12 +145,12 @@ namespace VRUN
             }
             foreach (var roomPath in Directory.GetFiles(roomdirectory + "\\rooms\\"))
             {
-                FileStream stream;
+                FileStream stream = null;
                 XmlSerializer serializer = new XmlSerializer(typeof(RoomTemplate));
                 RoomTemplate essai;
                 try
                 {
-                    stream = File.Open(roomPath, FileMode.OpenOrCreate);
+                    stream = File.OpenRead(roomPath);
                     // DTDs are ignored and no external resources are resolved while reading
                     // templates.
                     var reader = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null });
@@ -157,6 +159,7 @@ namespace VRUN
                 }
                 catch
                 {
+                    stream?.Close();
                     // A file that fails to open or deserialize is reported and skipped. The
                     // remaining files still load.
                     Console.WriteLine($"The Room Template {roomPath} could not be loaded");
@@ -416,9 +419,10 @@ namespace VRUN
         private MapGrid grid;
         /// <summary>
         /// Seeded from the clock, separately from Generator.RND, so seeding Generator.RND alone
-        /// does not repeat a layout.
+        /// does not repeat a layout. One generator serves every walker: walkers made within one
+        /// clock tick would otherwise share a seed and walk the same path.
         /// </summary>
-        private Random rnd = new Random((int)DateTime.Now.Ticks);
+        private static Random rnd = new Random((int)DateTime.Now.Ticks);
         MouseDirection LastDirection = MouseDirection.NONE;
 
         public Mouse(int nbRooms, MapGrid targetGrid, int startxPos = 0, int startyPos = 0)

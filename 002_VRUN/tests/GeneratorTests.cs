@@ -63,15 +63,19 @@ namespace VRUN.Tests
         }
 
         [Fact]
-        public void GenerateMap_FromShippedTemplates_WritesSevenLinkedGrids()
+        public void GenerateMap_FromShippedTemplates_WritesSevenLinkedGrids_AfterAFailedOne()
         {
             string file = Path.Combine(NewFolder(), "map.txt");
+            // With no template, no room fits: the generation throws and leaves its grids.
+            GlobalGenerator.reloadAllTemplates(NewFolder());
+            Assert.ThrowsAny<Exception>(() => Generator.GenerateMap(file));
             GlobalGenerator.reloadAllTemplates(Path.GetDirectoryName(typeof(GeneratorTests).Assembly.Location));
+            // Most tries end in one; the caller just tries again.
             string map = null;
-            while (map == null)
+            for (int tries = 0; map == null && tries < 50; tries++)
             {
                 try { map = Generator.GenerateMap(file); }
-                catch (Exception) { GlobalGenerator.ClearTempData(); }
+                catch (Exception) { }
             }
 
             Assert.Equal(map, File.ReadAllText(file));
