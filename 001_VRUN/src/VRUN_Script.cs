@@ -153,9 +153,6 @@ namespace VRUN
             // is cleared, so BASE holds at most one.
             if (_block == 15)
             {
-                //Draw the block
-                DrawBlock(_x, _y, _block);
-
                 //Clear Random Elements
                 for (int i = 0; i < 16; i++)
                     for (int j = 0; j < 14; j++)
@@ -164,6 +161,9 @@ namespace VRUN
                             VRUN_Core.currentRoom.layers["BASE"].roomGrid[i, j] = null;
                             DrawBlock(i, j, null);
                         }
+
+                //Draw the block
+                DrawBlock(_x, _y, _block);
 
                 VRUN_Core.currentRoom.layers["BASE"].roomGrid[_x, _y] = _block;
             }

@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static VRUN.Tests.Designer;
@@ -8,7 +10,12 @@ namespace VRUN.Tests
 {
     public class RoomEditingTests
     {
-        static void Press(int x, int y, MouseButtons button) => Raise(Cell(x, y), "OnMouseDown", new MouseEventArgs(button, 1, 0, 0, 0));
+        /// <summary>A press as the system sends it, so the box takes the mouse capture first, as it does for a user.</summary>
+        static void Press(int x, int y, MouseButtons button)
+        {
+            var press = Message.Create(Cell(x, y).Handle, button == MouseButtons.Left ? 0x201 : 0x204, (IntPtr)(button == MouseButtons.Left ? 1 : 2), IntPtr.Zero);
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Cell(x, y), new object[] { press });
+        }
         static void Enter(int x, int y) => Raise(Cell(x, y), "OnMouseEnter");
         static void Release(int x, int y, MouseButtons button) => Raise(Cell(x, y), "OnMouseUp", new MouseEventArgs(button, 1, 0, 0, 0));
         static void PickTile(byte tile) => Raise(VRUN_Core.tsForm.Controls.Cast<PictureBox>().Single(pb => (byte)pb.Tag == tile), "OnClick");
@@ -36,7 +43,9 @@ namespace VRUN.Tests
             Assert.Same(VRUN_Core.tileDico[1], form.pbTileDescription.Image);
             Assert.Equal("Tile 1: Wall", form.lbTileDescription.Text);
 
-            Run(() => { Press(3, 3, MouseButtons.Left); Enter(4, 3); Enter(5, 3); Release(5, 3, MouseButtons.Left); Enter(6, 3); });
+            // The pressed box lets the capture go, or no other box would see the pointer enter.
+            Assert.False(Run(() => { Press(3, 3, MouseButtons.Left); return Cell(3, 3).Capture; }));
+            Run(() => { Enter(4, 3); Enter(5, 3); Release(5, 3, MouseButtons.Left); Enter(6, 3); });
             Assert.Equal(new byte?[] { 1, 1, 1, null }, new[] { Layer("BASE")[3, 3], Layer("BASE")[4, 3], Layer("BASE")[5, 3], Layer("BASE")[6, 3] });
             Assert.Same(VRUN_Core.tileDico[1], Cell(4, 3).Image);
 
@@ -56,6 +65,11 @@ namespace VRUN.Tests
             Assert.Equal(new[] { (7, 8) }, starts);
             Assert.Null(Layer("2")[7, 8]);
             Assert.Null(Cell(5, 5).Image);
+
+            // Placed again on its own cell, it stays drawn.
+            Run(() => { Press(7, 8, MouseButtons.Left); Release(7, 8, MouseButtons.Left); });
+            Assert.Equal((byte)15, Layer("BASE")[7, 8]);
+            Assert.Same(VRUN_Core.tileDico[15], Cell(7, 8).Image);
         }
 
         [Fact]
