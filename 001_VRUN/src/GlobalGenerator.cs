@@ -28,14 +28,16 @@ namespace VRUN
             {
                 System.Xml.Serialization.XmlSerializer reader = new System.Xml.Serialization.XmlSerializer(typeof(RoomTemplate));
                 RoomTemplate result;
+                FileStream file = null;
                 try
                 {
-                    FileStream file = File.Open(item, FileMode.OpenOrCreate);
+                    file = File.OpenRead(item);
                     result = (RoomTemplate)reader.Deserialize(file);
                     file.Close();
                 }
                 catch 
                 {
+                    file?.Close();
                     // A file that fails to deserialize is reported and skipped, and the remaining
                     // files still load.
                     System.Windows.Forms.MessageBox.Show("The Room Template " + item + " could not be loaded");

@@ -14,7 +14,9 @@ namespace VRUN
         private int lifespan;
         private int xPos;
         private int yPos;
-        private Random rnd = new Random((int)DateTime.Now.Ticks);
+        // One generator for every walk: walks made within one clock tick would otherwise share a
+        // seed and walk the same path.
+        private static Random rnd = new Random((int)DateTime.Now.Ticks);
         private MouseDirection LastDirection = MouseDirection.NONE;
 
         public Mouse(int nbRooms, MapGrid targetGrid, int startxPos = 0, int startyPos = 0)

@@ -317,17 +317,18 @@ namespace VRUN
         private void btnLoadRoom_Click(object sender, EventArgs e)
         {
             if (lbRoomTemplates.SelectedIndex == -1) return;
-            FileStream fs;
+            FileStream fs = null;
             XmlSerializer serializer = new XmlSerializer(typeof(RoomTemplate));
             RoomTemplate t;
             try
             {
-                fs = File.Open(VRUN_Core.getFilenameFromRoomName(lbRoomTemplates.SelectedItem.ToString()), FileMode.OpenOrCreate);
+                fs = File.OpenRead(VRUN_Core.getFilenameFromRoomName(lbRoomTemplates.SelectedItem.ToString()));
                 t = (RoomTemplate)serializer.Deserialize(fs);
                 fs.Close();
             }
             catch
             {
+                fs?.Close();
                 MessageBox.Show(string.Format("The Room Template {0} could not be loaded", lbRoomTemplates.SelectedItem));
                 return;
             }
@@ -662,8 +663,9 @@ namespace VRUN
             int layer = cbLayerLevel.SelectedIndex;
             if (cbLoad.Checked)
             {
-                // With cbSave checked, the room being left is saved before the new one loads.
-                if (cbSave.Checked && VRUN_Core.currentRoom.roomName != "") Save();
+                // With cbSave checked, the room being left is saved before the new one loads, when
+                // it has the author and level name that the Save button asks for.
+                if (cbSave.Checked && !string.IsNullOrWhiteSpace(VRUN_Core.currentRoom.roomName) && !string.IsNullOrWhiteSpace(VRUN_Core.currentRoom.roomAuthor)) Save();
                 btnLoadRoom_Click(sender, e);
                 cbLayerLevel.SelectedIndex = layer;
             }
