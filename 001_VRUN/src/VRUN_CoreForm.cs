@@ -395,8 +395,9 @@ namespace VRUN
 
         public void RunLocalServerIfNeeded()
         {
-            // The null check keeps it to one server instance per process.
-            if (tbWebServerReadPath.Text == "%OFFLINE%")
+            // The null check keeps it to one server instance per process. The test is the one
+            // WebServerReadPath makes for the local server.
+            if (string.IsNullOrWhiteSpace(tbWebServerReadPath.Text) || tbWebServerReadPath.Text == "%OFFLINE%")
                 if (VRUN_Server.singleVrunServer == null)
                     VRUN_Server.singleVrunServer = new VRUN_Server(50731);
         }
@@ -487,14 +488,21 @@ namespace VRUN
             VRUN_Core.randLayerLevelTranslatorDico = new Dictionary<int, int>();
             GlobalGenerator.reloadAllTemplates();
             bool generated = false;
-            // There is no attempt limit. Any exception clears the generator's temporary data and
-            // tries again, so this returns only after one map succeeds.
+            // There is no attempt limit. A failed generation clears the generator's temporary data
+            // and tries again, so this goes on only after one map succeeds. A write that fails
+            // would fail again: its message is shown and the test is not started.
             do
             {
                 try
                 {
                     GenerateMap(null, true);
                     generated = true;
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    GlobalGenerator.ClearTempData();
+                    MessageBox.Show(ex.Message);
+                    return;
                 }
                 catch (Exception)
                 {
@@ -720,6 +728,7 @@ namespace VRUN
                 try
                 {
                     GenerateMap(WebServerWritePath + "\\maps\\" + VRUN_Core.GetRandomKey() + ".txt", true);
+                    break;
                 }
                 catch (Exception)
                 {

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using static VRUN.Tests.Designer;
@@ -46,7 +48,7 @@ namespace VRUN.Tests
         }
 
         [Fact]
-        public void LocalServer_AnswersWriteFolderFiles_404_AndRandomMaps()
+        public void LocalServer_AnswersWriteFolderFiles_404_AndRandomMaps_AlsoForABlankReadPath()
         {
             var form = Start();
             Assert.Equal("http://localhost:50731", form.WebServerReadPath);
@@ -59,6 +61,16 @@ namespace VRUN.Tests
                 Assert.Equal(HttpStatusCode.NotFound, client.GetAsync("http://localhost:50731/missing.js").Result.StatusCode);
                 MapExport.AssertSevenLinkedGrids(client.GetStringAsync("http://localhost:50731/randommap").Result);
             }
+
+            // The running server lets its address go, so only a start that starts one answers.
+            ((HttpListener)typeof(VRUN_Server).GetField("listener", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(VRUN_Server.singleVrunServer)).Prefixes.Remove("http://localhost:50731/");
+            VRUN_Server.singleVrunServer = null;
+            string dir = NewStartFolder();
+            File.WriteAllText(Path.Combine(dir, "READPATH.txt"), "");
+            File.WriteAllText(Path.Combine(dir, "WRITEPATH.txt"), "%OFFLINE%");
+            Start(dir);
+            File.WriteAllText(Path.Combine(WriteFolder, "level.txt"), "blank");
+            Assert.Equal("blank", new WebClient().DownloadString("http://localhost:50731/level.txt"));
         }
 
         [Fact]
@@ -98,6 +110,14 @@ namespace VRUN.Tests
         public void TestRandomMap_WritesSevenLinkedGrids_AndLoadsGameWithoutDebug()
         {
             Start();
+            // A write folder that is missing ends the click with the write's message.
+            Type("tbWebServerWritePath", Path.Combine(VRUN_Core.currentDir, "nowhere"));
+            var shown = Task.Run(() => Messages(() => Find<Button>("btnGenerateMap").PerformClick()));
+            Assert.True(shown.Wait(TimeSpan.FromSeconds(30)), "the designer still tries to write the map");
+            Assert.Contains("nowhere", Assert.Single(shown.Result));
+            Assert.True(Find<Panel>("pnStartTest").Visible);
+
+            Type("tbWebServerWritePath", "%OFFLINE%");
             Click("btnGenerateMap");
 
             MapExport.AssertSevenLinkedGrids(TestLevel);
