@@ -18,7 +18,6 @@ class Program
             catch (Exception e)
             {
                 Console.WriteLine("Generation failed, trying again: " + e.Message);
-                GlobalGenerator.ClearTempData();
             }
         }
         Console.WriteLine("Map written to " + args[1]);
