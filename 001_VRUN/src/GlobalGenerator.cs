@@ -64,10 +64,10 @@ namespace VRUN
                     TieMapsTogether(MapGrid.mapGridList[i - 1], MapGrid.mapGridList[i]);
 
                 //lock the last room of the grid
-                RoomContainer consType = newGrid.FinalRoom as RoomContainer;
+                RoomContainer finalRoom = newGrid.FinalRoom as RoomContainer;
                 // Set on the last newly created room of every grid, the last grid included;
                 // LockFinalRoom reads it.
-                consType.forceLock = true;
+                finalRoom.forceLock = true;
             }
         }
 
@@ -120,7 +120,7 @@ namespace VRUN
             }
 
             //create our renderer and first room
-            Mouse klicker = new Mouse(nbRooms, grid);
+            new Mouse(nbRooms, grid);
 
             // The Mouse constructor fills the grid while it is being built; only the grid is kept.
             return grid;
@@ -135,7 +135,7 @@ namespace VRUN
         public static RoomContainer[] PatchRooms()
         {
             //prepare a list that will contain every changes
-            List<RoomContainer> clear = new List<RoomContainer>();
+            List<RoomContainer> rooms = new List<RoomContainer>();
 
             //go throught every grid
             foreach (MapGrid grid in MapGrid.mapGridList)
@@ -153,7 +153,7 @@ namespace VRUN
                     // The prototype must be in place before the RemoveDoor calls below, which
                     // write into its grid.
                     room.gridId = grid.gridId;
-                    clear.Add(room);
+                    rooms.Add(room);
 
                     //now we flatten the locations of the rooms in case we're working on a multilayer game
                     if(!string.IsNullOrWhiteSpace(room.AttachedRoomLeft))
@@ -199,7 +199,7 @@ namespace VRUN
                 }
             }
 
-            return clear.ToArray();
+            return rooms.ToArray();
         }
 
         public static RoomTemplate GetSuitableTemplate(RoomContainer container)

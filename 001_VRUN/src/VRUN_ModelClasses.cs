@@ -189,19 +189,19 @@ namespace VRUN
         {
             if(wall == "LEFT")
                 for(int i = 0; i < prototype.rasterizedRoom.GetLength(1); i++) //y
-                    prototype.rasterizedRoom[0, i] = (byte)1;
+                    prototype.rasterizedRoom[0, i] = 1;
 
             if (wall == "RIGHT")
                 for (int i = 0; i < prototype.rasterizedRoom.GetLength(1); i++) //y
-                    prototype.rasterizedRoom[15, i] = (byte)1;
+                    prototype.rasterizedRoom[15, i] = 1;
 
             if (wall == "TOP")
                 for (int i = 0; i < prototype.rasterizedRoom.GetLength(0); i++) //x
-                    prototype.rasterizedRoom[i, 0] = (byte)1;
+                    prototype.rasterizedRoom[i, 0] = 1;
 
             if (wall == "BOTTOM")
                 for (int i = 0; i < prototype.rasterizedRoom.GetLength(0); i++) //x
-                    prototype.rasterizedRoom[i, 13] = (byte)1;
+                    prototype.rasterizedRoom[i, 13] = 1;
         }
 
         /// <summary>
@@ -248,22 +248,22 @@ namespace VRUN
 
         /// <summary>
         /// location_3d is set only by PatchRooms, so this must run after it; its third part is the
-        /// grid id. Layers past 5 leave id at 0, so value 15 cells are cleared just as RemovePlayer
+        /// grid id. Layers past 5 leave bossTile at 0, so value 15 cells are cleared just as RemovePlayer
         /// does.
         /// </summary>
         public void SetBoss()
         {
             string[] split = location_3d.Split(',');
             byte layer = Convert.ToByte(split[2]);
-            byte id = 0;
+            byte bossTile = 0;
             switch(layer)
             {
-                case 0: id = 14; break;
-                case 1: id = 21; break;
-                case 2: id = 22; break;
-                case 3: id = 23; break;
-                case 4: id = 23; break; //repeat boss
-                case 5: id = 23; break; //repeat boss
+                case 0: bossTile = 14; break;
+                case 1: bossTile = 21; break;
+                case 2: bossTile = 22; break;
+                case 3: bossTile = 23; break;
+                case 4: bossTile = 23; break; //repeat boss
+                case 5: bossTile = 23; break; //repeat boss
             }
             //shamelessly repeated code
             for (int x = 0; x < 16; x++) //welp 16x14 fixed
@@ -272,7 +272,7 @@ namespace VRUN
                 {
                     if (prototype.rasterizedRoom[x, y] == 15)
                     {
-                        prototype.rasterizedRoom[x, y] = id;
+                        prototype.rasterizedRoom[x, y] = bossTile;
                     }
                 }
             }
@@ -361,20 +361,20 @@ namespace VRUN
         /// </summary>
         internal void SetShops()
         {
-            int nb = 0;
+            int linkCount = 0;
             if (!String.IsNullOrEmpty(AttachedRoomTop))
-                nb++;
+                linkCount++;
 
             if (!String.IsNullOrEmpty(AttachedRoomBottom))
-                nb++;
+                linkCount++;
 
             if (!String.IsNullOrEmpty(AttachedRoomLeft))
-                nb++;
+                linkCount++;
 
             if (!String.IsNullOrEmpty(AttachedRoomRight))
-                nb++;
+                linkCount++;
 
-            if (nb == 1)
+            if (linkCount == 1)
                 prototype.overrideRoomName = "SHOP";
         }
 
