@@ -866,7 +866,7 @@ namespace VRUN
             this.btnStopGameFrame.TabStop = false;
             this.btnStopGameFrame.Text = "Stop game test";
             this.btnStopGameFrame.UseVisualStyleBackColor = false;
-            this.btnStopGameFrame.Click += new System.EventHandler(this.button1_Click);
+            this.btnStopGameFrame.Click += new System.EventHandler(this.btnStopGameFrame_Click);
             // 
             // pnTileSelectorAnchor
             // 

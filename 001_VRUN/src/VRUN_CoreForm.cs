@@ -278,25 +278,25 @@ namespace VRUN
 
         private void btnSaveRoom_Click(object sender, EventArgs e)
         {
-            int save = lbRoomTemplates.SelectedIndex;
+            int selectedIndex = lbRoomTemplates.SelectedIndex;
             if (string.IsNullOrWhiteSpace(VRUN_Core.currentRoom.roomName) || string.IsNullOrWhiteSpace(VRUN_Core.currentRoom.roomAuthor))
             {
                 MessageBox.Show("Error saving, Author name and Level name cannot be empty.");
             }
             else 
             {
-                var b = Save();
+                var wasNew = Save();
                 RefreshRoomListbox();
                 // An overwrite keeps the file name, so the old index is reselected. A new file is
                 // found by its "author_name" entry instead. Either selection can trigger the auto
                 // load and save in lbRoomTemplates_SelectedIndexChanged.
-                if (!b) lbRoomTemplates.SelectedIndex = save;
+                if (!wasNew) lbRoomTemplates.SelectedIndex = selectedIndex;
                 else
                 {
-                    var nn = VRUN_Core.currentRoom.roomAuthor + "_" + VRUN_Core.currentRoom.roomName;
+                    var entry = VRUN_Core.currentRoom.roomAuthor + "_" + VRUN_Core.currentRoom.roomName;
                     for (int i = 0; i < lbRoomTemplates.Items.Count; i++)
                     {
-                        if (lbRoomTemplates.Items[i].ToString() == nn)
+                        if (lbRoomTemplates.Items[i].ToString() == entry)
                         {
                             lbRoomTemplates.SelectedIndex = i;
                             break;
@@ -319,11 +319,11 @@ namespace VRUN
             if (lbRoomTemplates.SelectedIndex == -1) return;
             FileStream fs = null;
             XmlSerializer serializer = new XmlSerializer(typeof(RoomTemplate));
-            RoomTemplate t;
+            RoomTemplate template;
             try
             {
                 fs = File.OpenRead(VRUN_Core.getFilenameFromRoomName(lbRoomTemplates.SelectedItem.ToString()));
-                t = (RoomTemplate)serializer.Deserialize(fs);
+                template = (RoomTemplate)serializer.Deserialize(fs);
                 fs.Close();
             }
             catch
@@ -332,7 +332,7 @@ namespace VRUN
                 MessageBox.Show(string.Format("The Room Template {0} could not be loaded", lbRoomTemplates.SelectedItem));
                 return;
             }
-            VRUN_Core.currentRoom = t;
+            VRUN_Core.currentRoom = template;
             VRUN_Core.currentRoom.DisassembleLayers();
             // SelectString fires the combo handlers, which write the same signatures back into the
             // new currentRoom.
@@ -344,13 +344,13 @@ namespace VRUN
             // Index 0 is "BASE", so a loaded room always opens on its base layer.
             cbLayerLevel.SelectedIndex = 0;
 
-            var tt = lbRoomTemplates.SelectedItem.ToString();
+            var entry = lbRoomTemplates.SelectedItem.ToString();
             // For files without a stored author, the author is taken from the list entry before
             // the first '_'. Example: "bob_cave" gives "bob".
-            if (VRUN_Core.currentRoom.roomAuthor == null && tt.Contains("_"))
+            if (VRUN_Core.currentRoom.roomAuthor == null && entry.Contains("_"))
             {
-                var x = tt.Split('_');
-                VRUN_Core.currentRoom.roomAuthor = x[0];
+                var parts = entry.Split('_');
+                VRUN_Core.currentRoom.roomAuthor = parts[0];
             }
 
             // These run after currentRoom is replaced, because their TextChanged handlers write
@@ -434,10 +434,10 @@ namespace VRUN
                 MessageBox.Show("No starting point [S] was found on the BASE layer");
                 return;
             }
-            RoomPrototype p = new RoomPrototype(VRUN_Core.currentRoom, level.ToString()); 
-            RoomContainer r = new RoomContainer(p);
+            RoomPrototype prototype = new RoomPrototype(VRUN_Core.currentRoom, level.ToString()); 
+            RoomContainer room = new RoomContainer(prototype);
             if (File.Exists(WebServerWritePath + "/testlevel.txt")) File.Delete(WebServerWritePath + "/testlevel.txt");
-            File.WriteAllText(WebServerWritePath + "/testlevel.txt", r.ExportText());
+            File.WriteAllText(WebServerWritePath + "/testlevel.txt", room.ExportText());
 
             showTestMode();
             VRUN_Core.tForm.RestartGame(true);
@@ -522,19 +522,19 @@ namespace VRUN
         {
             VRUN_Core.randLayerLevelTranslatorDico = new Dictionary<int, int>();
             GlobalGenerator.reloadAllTemplates();
-            var rep = (string)null;
+            string map = null;
             do
             {
                 try
                 {
-                    rep = GenerateMap(null, false);
+                    map = GenerateMap(null, false);
                 }
                 catch (Exception)
                 {
                     GlobalGenerator.ClearTempData();
                 }
-            } while (rep == null);
-            return rep;
+            } while (map == null);
+            return map;
         }
 
         /// <summary>
@@ -625,7 +625,7 @@ namespace VRUN
             run.Show();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnStopGameFrame_Click(object sender, EventArgs e)
         {
             showEditMode();
             // The blank page unloads the running game before the browser is hidden.

@@ -226,13 +226,13 @@ namespace VRUN
             // The signature is "start:length" for the door gap. For example, "5:3" opens cells 5,
             // 6 and 7. A value that is not a number raises FormatException, a missing colon gives
             // an index error, and a gap past the edge overruns the grid.
-            string[] left = signature.Split(':');
-            int val = Convert.ToInt32(left[0]);
-            int size = Convert.ToInt32(left[1]);
+            string[] door = signature.Split(':');
+            int start = Convert.ToInt32(door[0]);
+            int size = Convert.ToInt32(door[1]);
 
             // The gap overwrites the solid wall already written, using 19 in challenge rooms and 7
             // otherwise. These writes go through SetBlock, so they land in the layer now shown.
-            for (int i = val; i < val + size; i++)
+            for (int i = start; i < start + size; i++)
                 SetBlock(0, i, (byte)(VRUN_Core.currentRoom.isChallengeRoom?19:7));
         }
 
@@ -241,11 +241,11 @@ namespace VRUN
             for (int i = 0; i < 14; i++)
                 SetBlock(15, i, 1);
 
-            string[] left = signature.Split(':');
-            int val = Convert.ToInt32(left[0]);
-            int size = Convert.ToInt32(left[1]);
+            string[] door = signature.Split(':');
+            int start = Convert.ToInt32(door[0]);
+            int size = Convert.ToInt32(door[1]);
 
-            for (int i = val; i < val + size; i++)
+            for (int i = start; i < start + size; i++)
                 SetBlock(15, i, (byte)(VRUN_Core.currentRoom.isChallengeRoom ? 19 : 7));
         }
 
@@ -254,11 +254,11 @@ namespace VRUN
             for (int i = 0; i < 16; i++)
                 SetBlock(i, 0, 1);
 
-            string[] left = signature.Split(':');
-            int val = Convert.ToInt32(left[0]);
-            int size = Convert.ToInt32(left[1]);
+            string[] door = signature.Split(':');
+            int start = Convert.ToInt32(door[0]);
+            int size = Convert.ToInt32(door[1]);
 
-            for (int i = val; i < val + size; i++)
+            for (int i = start; i < start + size; i++)
                 SetBlock(i, 0, (byte)(VRUN_Core.currentRoom.isChallengeRoom ? 19 : 7));
         }
 
@@ -267,11 +267,11 @@ namespace VRUN
             for (int i = 0; i < 16; i++)
                 SetBlock(i, 13, 1);
 
-            string[] left = signature.Split(':');
-            int val = Convert.ToInt32(left[0]);
-            int size = Convert.ToInt32(left[1]);
+            string[] door = signature.Split(':');
+            int start = Convert.ToInt32(door[0]);
+            int size = Convert.ToInt32(door[1]);
 
-            for (int i = val; i < val + size; i++)
+            for (int i = start; i < start + size; i++)
                 SetBlock(i, 13, (byte)(VRUN_Core.currentRoom.isChallengeRoom ? 19 : 7));
         }
 
