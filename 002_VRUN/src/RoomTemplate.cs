@@ -75,10 +75,10 @@ namespace VRUN
         public void AssembleLayers()
         {
             Assembledlayers = new List<object[]>();
-            foreach (string str in layers.Keys)
+            foreach (string layer in layers.Keys)
             {
-                layers[str].AssembleGrid();
-                Assembledlayers.Add(new object[] { str, layers[str] });
+                layers[layer].AssembleGrid();
+                Assembledlayers.Add(new object[] { layer, layers[layer] });
             }
         }
     }

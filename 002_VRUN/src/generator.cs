@@ -91,19 +91,19 @@ namespace VRUN
             }
             // Per room: location, level, top, left, right and bottom links, room name, then 14
             // lines of 16 comma-separated tiles. Rooms are separated by a single newline.
-            string AllLines = string.Join("\n", roomsList.Select(it => it.ExportText()));
+            string mergedText = string.Join("\n", roomsList.Select(it => it.ExportText()));
             if (writeOnDisk)
             {
                 if (File.Exists(filename))
                 {
                     File.Delete(filename);
                 }
-                File.WriteAllText(filename, AllLines);
+                File.WriteAllText(filename, mergedText);
             }
             // Nulls the grid list, so the next GenerateMap starts again at gridId 0.
             GlobalGenerator.ClearTempData();
 
-            return AllLines;
+            return mergedText;
         }
 
         public static void RandomizeLevelDico()
@@ -147,14 +147,14 @@ namespace VRUN
             {
                 FileStream stream = null;
                 XmlSerializer serializer = new XmlSerializer(typeof(RoomTemplate));
-                RoomTemplate essai;
+                RoomTemplate template;
                 try
                 {
                     stream = File.OpenRead(roomPath);
                     // DTDs are ignored and no external resources are resolved while reading
                     // templates.
                     var reader = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null });
-                    essai = (RoomTemplate)serializer.Deserialize(reader);
+                    template = (RoomTemplate)serializer.Deserialize(reader);
                     stream.Close();
                 }
                 catch
@@ -165,8 +165,8 @@ namespace VRUN
                     Console.WriteLine($"The Room Template {roomPath} could not be loaded");
                     continue;
                 }
-                essai.DisassembleLayers();
-                allTemplates.Add(essai);
+                template.DisassembleLayers();
+                allTemplates.Add(template);
             }
 
         }
@@ -241,14 +241,14 @@ namespace VRUN
             }
             // The walk runs entirely inside the Mouse constructor; the object isn't used
             // afterwards.
-            Mouse genericMouse = new Mouse(nbRooms, map);
+            new Mouse(nbRooms, map);
             return map;
 
         }
 
         public static RoomContainer[] PatchRooms()
         {
-            List<RoomContainer> RoomContainerLIst = new List<RoomContainer>();
+            List<RoomContainer> rooms = new List<RoomContainer>();
             foreach (var mapGrid in MapGrid.mapGridList)
             {
                 foreach (RoomContainer room in mapGrid.grid.Values)
@@ -258,7 +258,7 @@ namespace VRUN
                     RoomPrototype prototype = new RoomPrototype(GetSuitableTemplate(room), (mapGrid.gridId + 1).ToString());
                     room.AddPrototype(prototype);
                     room.gridId = mapGrid.gridId;
-                    RoomContainerLIst.Add(room);
+                    rooms.Add(room);
                     // A side with no link gets walled off, whatever door the template had there.
                     if (!String.IsNullOrWhiteSpace(room.AttachedRoomLeft))
                     {
@@ -307,55 +307,55 @@ namespace VRUN
 
                 }
             }
-            return RoomContainerLIst.ToArray();
+            return rooms.ToArray();
         }
 
         public static RoomTemplate GetSuitableTemplate(RoomContainer container)
         {
             RoomTemplate template = null;
             List<RoomTemplate> compatibleTemplates = new List<RoomTemplate>();
-            RoomPrototype AttachedRoomLeft = (MapGrid.getRoom(container.AttachedRoomLeft) as RoomContainer)?.prototype;
-            RoomPrototype AttachedRoomRight = (MapGrid.getRoom(container.AttachedRoomRight) as RoomContainer)?.prototype;
-            RoomPrototype AttachedRoomTop = (MapGrid.getRoom(container.AttachedRoomTop) as RoomContainer)?.prototype;
-            RoomPrototype AttachedRoomBottom = (MapGrid.getRoom(container.AttachedRoomBottom) as RoomContainer)?.prototype;
+            RoomPrototype left = (MapGrid.getRoom(container.AttachedRoomLeft) as RoomContainer)?.prototype;
+            RoomPrototype right = (MapGrid.getRoom(container.AttachedRoomRight) as RoomContainer)?.prototype;
+            RoomPrototype top = (MapGrid.getRoom(container.AttachedRoomTop) as RoomContainer)?.prototype;
+            RoomPrototype bottom = (MapGrid.getRoom(container.AttachedRoomBottom) as RoomContainer)?.prototype;
             foreach (var roomTemplate in allTemplates)
             {
                 // The neighbour exists but has no prototype yet, so there is no signature to
                 // match. Only templates whose side reads "0:0" are refused.
-                if (!(container.AttachedRoomLeft is null) && AttachedRoomLeft is null && roomTemplate.SignatureLeft == "0:0")
+                if (!(container.AttachedRoomLeft is null) && left is null && roomTemplate.SignatureLeft == "0:0")
                 {
                     continue;
                 }
                 // A neighbour that already has a prototype needs an exact match: its facing
                 // signature must equal this template's signature on that side.
-                if (!(container.AttachedRoomLeft is null) && !(AttachedRoomLeft is null) && AttachedRoomLeft.SignatureRight != roomTemplate.SignatureLeft)
+                if (!(container.AttachedRoomLeft is null) && !(left is null) && left.SignatureRight != roomTemplate.SignatureLeft)
                 {
                     continue;
                 }
-                if (!(container.AttachedRoomRight is null) && AttachedRoomRight is null && roomTemplate.SignatureRight == "0:0")
+                if (!(container.AttachedRoomRight is null) && right is null && roomTemplate.SignatureRight == "0:0")
                 {
                     continue;
                 }
-                if (!(container.AttachedRoomRight is null) && !(AttachedRoomRight is null) && AttachedRoomRight.SignatureLeft != roomTemplate.SignatureRight)
+                if (!(container.AttachedRoomRight is null) && !(right is null) && right.SignatureLeft != roomTemplate.SignatureRight)
                 {
                     continue;
                 }
-                if (!(container.AttachedRoomTop is null) && AttachedRoomTop is null && roomTemplate.SignatureTop == "0:0")
-                {
-                    continue;
-                }
-
-                if (!(container.AttachedRoomTop is null) && !(AttachedRoomTop is null) && AttachedRoomTop.SignatureBottom != roomTemplate.SignatureTop)
+                if (!(container.AttachedRoomTop is null) && top is null && roomTemplate.SignatureTop == "0:0")
                 {
                     continue;
                 }
 
-                if (!(container.AttachedRoomBottom is null) && AttachedRoomBottom is null && roomTemplate.SignatureBottom == "0:0")
+                if (!(container.AttachedRoomTop is null) && !(top is null) && top.SignatureBottom != roomTemplate.SignatureTop)
                 {
                     continue;
                 }
 
-                if (!(container.AttachedRoomBottom is null) && !(AttachedRoomBottom is null) && AttachedRoomBottom.SignatureTop != roomTemplate.SignatureBottom)
+                if (!(container.AttachedRoomBottom is null) && bottom is null && roomTemplate.SignatureBottom == "0:0")
+                {
+                    continue;
+                }
+
+                if (!(container.AttachedRoomBottom is null) && !(bottom is null) && bottom.SignatureTop != roomTemplate.SignatureBottom)
                 {
                     continue;
                 }
@@ -376,10 +376,10 @@ namespace VRUN
                     ((!(container.AttachedRoomRight is null)) ? "Right," : "") +
                     ((!(container.AttachedRoomTop is null)) ? "Top," : "") +
                     ((!(container.AttachedRoomBottom is null)) ? "Bottom" : "");
-                string signReq = "SignaturesLRTB required:" + AttachedRoomLeft?.SignatureRight + "|" +
-                    AttachedRoomRight?.SignatureLeft + "|" +
-                    AttachedRoomTop?.SignatureBottom + "|" +
-                    AttachedRoomBottom?.SignatureTop;
+                string signReq = "SignaturesLRTB required:" + left?.SignatureRight + "|" +
+                    right?.SignatureLeft + "|" +
+                    top?.SignatureBottom + "|" +
+                    bottom?.SignatureTop;
 
                 throw new Exception("Could not find template room configuration " + doorsRequired + " " + signReq);
             }
@@ -725,21 +725,21 @@ namespace VRUN
         }
         public string ExportText()
         {
-            var LINES = new List<string>();
-            LINES.Add(location);
+            var lines = new List<string>();
+            lines.Add(location);
             // The level written out is translated through randLayerLevelTranslatorDico. Levels
             // without a key are written as they are.
-            LINES.Add(AssignRandomLevel(level));
-            LINES.Add(AttachedRoomTop);
-            LINES.Add(AttachedRoomLeft);
-            LINES.Add(AttachedRoomRight);
-            LINES.Add(AttachedRoomBottom);
-            LINES.Add(prototype.roomName);
+            lines.Add(AssignRandomLevel(level));
+            lines.Add(AttachedRoomTop);
+            lines.Add(AttachedRoomLeft);
+            lines.Add(AttachedRoomRight);
+            lines.Add(AttachedRoomBottom);
+            lines.Add(prototype.roomName);
             for (int i = 0; i < 14; i++)
             {
-                LINES.Add(String.Join(",", rasterizedRoom.SliceColumn(i).Select(it => it.ToString())));
+                lines.Add(String.Join(",", rasterizedRoom.SliceColumn(i).Select(it => it.ToString())));
             }
-            return String.Join("\n", LINES);
+            return String.Join("\n", lines);
         }
 
         public String AssignRandomLevel(string level)
@@ -759,29 +759,29 @@ namespace VRUN
         public void SetBoss()
         {
             var gridID = Convert.ToByte(location_3d.Split(',')[2]);
-            byte layerChar = 0;
+            byte bossTile = 0;
             switch (gridID)
             {
                 case 0:
-                    layerChar = 14;
+                    bossTile = 14;
                     break;
                 case 1:
-                    layerChar = 21;
+                    bossTile = 21;
                     break;
                 case 2:
-                    layerChar = 22;
+                    bossTile = 22;
                     break;
                 case 3:
-                    layerChar = 23;
+                    bossTile = 23;
                     break;
                 case 4:
-                    layerChar = 23;
+                    bossTile = 23;
                     break;
                 case 5:
-                    layerChar = 23;
+                    bossTile = 23;
                     prototype.overrideRoomName = "FINALBOSS";
                     break;
-                // For any other grid id, layerChar stays 0 and tile 15 is simply cleared.
+                // For any other grid id, bossTile stays 0 and tile 15 is simply cleared.
                 default:
                     break;
             }
@@ -792,7 +792,7 @@ namespace VRUN
                 {
                     if (prototype.rasterizedRoom[i, j] == 15)
                     {
-                        prototype.rasterizedRoom[i, j] = layerChar;
+                        prototype.rasterizedRoom[i, j] = bossTile;
                     }
                 }
             }
@@ -978,12 +978,12 @@ namespace VRUN
         /// </summary>
         internal void SetShops()
         {
-            var counter = 0;
-            if (!string.IsNullOrEmpty(AttachedRoomTop)) counter++;
-            if (!string.IsNullOrEmpty(AttachedRoomBottom)) counter++;
-            if (!string.IsNullOrEmpty(AttachedRoomLeft)) counter++;
-            if (!string.IsNullOrEmpty(AttachedRoomRight)) counter++;
-            if (counter == 1)
+            var linkCount = 0;
+            if (!string.IsNullOrEmpty(AttachedRoomTop)) linkCount++;
+            if (!string.IsNullOrEmpty(AttachedRoomBottom)) linkCount++;
+            if (!string.IsNullOrEmpty(AttachedRoomLeft)) linkCount++;
+            if (!string.IsNullOrEmpty(AttachedRoomRight)) linkCount++;
+            if (linkCount == 1)
             {
                 prototype.overrideRoomName = "SHOP";
             }
