@@ -3,7 +3,7 @@ using Xunit;
 
 namespace VRUN.Tests
 {
-    /// <summary>Reads a map export (also linked into part 001's tests, whose designer writes the same format).</summary>
+    /// <summary>Reads a map export (also linked into vrun_MapGen's tests, whose designer writes the same format).</summary>
     static class MapExport
     {
         /// <summary>Each room is 21 lines: location, level, top, left, right, bottom links, name, 14 rows.</summary>
